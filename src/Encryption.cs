@@ -17,10 +17,10 @@ namespace OpenKey.BackEnd
 
             for (int i = 0; i < plaintext.Length; ++i)
             {
-                BigInteger c = plaintext[i];
+                BigInteger m = plaintext[i];
 
                 // Каждый символ шифруется: e_i = (m_i * (m_i + b)) mod N
-                ciphertext[i] = c * (c + b) % N;
+                ciphertext[i] = m * (m + b) % N;
             }
         }
         /// <summary>
