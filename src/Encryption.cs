@@ -37,23 +37,23 @@ namespace OpenKey.BackEnd
                 // Вычисляем дискриминант D = b^2 + 4 * m (mod N)
                 BigInteger D = (b * b + 4 * E) % N;
 
-                // ab = D^((p + 1) / 4) (mod p) и ab2 = D^((q + 1) / 4) (mod q)
-                BigInteger ab = Algorithm.FastPow(D, (p + 1) / 4, p);
-                BigInteger ab2 = Algorithm.FastPow(D, (q + 1) / 4, q);
+                // rootP = D^((p + 1) / 4) (mod p) и rootQ = D^((q + 1) / 4) (mod q)
+                BigInteger rootP = Algorithm.FastPow(D, (p + 1) / 4, p);
+                BigInteger rootQ = Algorithm.FastPow(D, (q + 1) / 4, q);
 
                 // (u * p) + (v * q) = gcd(p, q)
                 (BigInteger u, BigInteger v) = Algorithm.ExtendedEuclidean(p, q);
 
                 // Четыре квадратных корня из D по модулю N
                 BigInteger[] C = new BigInteger[4];
-                // CRT combination: u*p is 1 mod q and 0 mod p, so C[0] is ab2 mod q and ab mod p.
-                C[0] = (u * p * ab2 + v * q * ab) % N;
+                // CRT combination: u*p is 1 mod q and 0 mod p, so C[0] is rootQ mod q and rootP mod p.
+                C[0] = (u * p * rootQ + v * q * rootP) % N;
                 if (C[0] < 0)
                 {
                     C[0] += N;
                 }
                 C[1] = N - C[0];
-                C[2] = (u * p * ab2 - v * q * ab) % N;
+                C[2] = (u * p * rootQ - v * q * rootP) % N;
                 if (C[2] < 0)
                 {
                     C[2] += N;
